@@ -80,8 +80,8 @@ namespace OBVATO
             {
                 // Clamps the last step so the form lands exactly on the target. Example: 4 pixels
                 // left at speed 6 gives a step of 4. The reduced speed carries into later resizes.
-                if (Math.Abs(CurrentSize.Width - TargetSize.Width) <= WidthResizeSpeed)
-                    WidthResizeSpeed = Math.Abs(CurrentSize.Width - TargetSize.Width);
+                if (System.Math.Abs(CurrentSize.Width - TargetSize.Width) <= WidthResizeSpeed)
+                    WidthResizeSpeed = System.Math.Abs(CurrentSize.Width - TargetSize.Width);
 
                 if (WidthResizeDirection)
                     formTarget.Width += WidthResizeSpeed;
@@ -111,8 +111,8 @@ namespace OBVATO
 
             if (CurrentSize.Height != TargetSize.Height)
             {
-                if (Math.Abs(CurrentSize.Height - TargetSize.Height) <= HeightResizeSpeed)
-                    HeightResizeSpeed = Math.Abs(CurrentSize.Height - TargetSize.Height);
+                if (System.Math.Abs(CurrentSize.Height - TargetSize.Height) <= HeightResizeSpeed)
+                    HeightResizeSpeed = System.Math.Abs(CurrentSize.Height - TargetSize.Height);
 
                 if (HeightResizeDirection)
                     formTarget.Height += HeightResizeSpeed;

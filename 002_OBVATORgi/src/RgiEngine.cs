@@ -371,6 +371,7 @@ namespace OBVATO.Rgi
                 title = (attr as RgiDisplayName).Title;
             }
             RgiForm form = RgiEngine.GenerateForm(Comps, "Create New: " + title, Icon);
+            form.TopMost = AlwaysOnTop;
             DialogResult Result;
             if (parentForm != null)
                 Result = form.ShowDialog(parentForm);
@@ -460,7 +461,7 @@ namespace OBVATO.Rgi
             }
             else if (type == typeof(Bitmap)) return new Controls.ImageControl(title, defaultVal != null ? (string)defaultVal : string.Empty);
             else if (type == typeof(string)) return new Controls.StringControl(title, defaultVal != null ? (string)defaultVal : string.Empty, defaultVal != null ? (string)defaultVal : null);
-            else if (type == typeof(int)) return new Controls.IntegerControl(title, defaultVal != null ? (int)defaultVal : 0, defaultVal != null, defaultVal != null ? (int)defaultVal : 0, int.MinValue, int.MaxValue);
+            else if (type == typeof(int)) return new Controls.IntegerControl(title, defaultVal != null ? (int)defaultVal : 0, defaultVal != null, defaultVal != null ? (int)defaultVal : 0, int.MinValue, int.MaxValue, true);
             else if (type == typeof(decimal)) return new Controls.DecimalControl(title, defaultVal != null ? (decimal)defaultVal : 0, defaultVal != null, defaultVal != null ? (decimal)defaultVal : 0, decimal.MinValue, decimal.MaxValue);
             else if (type == typeof(bool)) return new Controls.BoolControl(title, defaultVal != null ? (bool)defaultVal : false, defaultVal != null ? (bool)defaultVal : false, defaultVal != null);
             else if (type == typeof(Color)) return new Controls.ColorControl(title, defaultVal != null ? (Color)defaultVal : Color.Black, defaultVal != null ? (Color)defaultVal : Color.Black, defaultVal != null);

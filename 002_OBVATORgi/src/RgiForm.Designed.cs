@@ -36,7 +36,7 @@ namespace OBVATO.Rgi {
             this.dlgBtnsPnl = new System.Windows.Forms.Panel();
             this.cancelBtn = new System.Windows.Forms.Button();
             this.acceptBtn = new System.Windows.Forms.Button();
-            this.seperatorControl1 = new OBVATO.Rgi.SeperatorControl();
+            this.seperatorControl1 = new OBVATO.SeperatorControl();
             this.contentPanel = new System.Windows.Forms.Panel();
             this.dlgBtnsPnl.SuspendLayout();
             this.SuspendLayout();
@@ -82,7 +82,7 @@ namespace OBVATO.Rgi {
             this.seperatorControl1.Dock = System.Windows.Forms.DockStyle.Top;
             this.seperatorControl1.Location = new System.Drawing.Point(0, 0);
             this.seperatorControl1.Name = "seperatorControl1";
-            this.seperatorControl1.orientation = OBVATO.Rgi.Orientation.Horizontal;
+            this.seperatorControl1.orientation = OBVATO.Orientation.Horizontal;
             this.seperatorControl1.RaisedOrSunken = true;
             this.seperatorControl1.Size = new System.Drawing.Size(344, 10);
             this.seperatorControl1.TabIndex = 0;
