@@ -28,6 +28,7 @@ namespace OBVATO.Rgi.Controls
             this.tabControl.SelectedIndex = 0;
             this.tabControl.Size = new System.Drawing.Size(364, 30);
             this.tabControl.TabIndex = 0;
+            this.tabControl.Layout += new System.Windows.Forms.LayoutEventHandler(this.tabControl_Layout);
             // 
             // TabContainer
             // 

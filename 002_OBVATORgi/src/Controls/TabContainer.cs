@@ -20,14 +20,12 @@ namespace OBVATO.Rgi.Controls
         #endregion
 
         /// <summary>
-        /// Adds a page titled Title holding the components in list order, and makes the container
-        /// tall enough for its tallest page. The components' changes are passed on with each one
-        /// as the sender.
+        /// Adds a page titled Title holding the components in list order. The components' changes
+        /// are passed on with each one as the sender.
         /// </summary>
         public void AddTabPage(List<IRgiComponent> Components, string Title)
         {
             TabPage page = new TabPage(Title);
-            int height = 0;
             // Reverse order because each component is docked to the top, as GenerateForm does.
             for (int i = Components.Count - 1; i >= 0; i--)
             {
@@ -35,14 +33,33 @@ namespace OBVATO.Rgi.Controls
                 control.TabIndex = i;
                 control.Dock = DockStyle.Top;
                 page.Controls.Add(control);
-                height += control.Height;
                 Components[i].ValueChanged += new RgiValueUpdated(component_ValueChanged);
             }
             this.tabControl.TabPages.Add(page);
-            // The page area is the container less the tab headers and the page borders.
-            int pageArea = this.tabControl.DisplayRectangle.Height;
-            if (height > pageArea)
-                this.Height += height - pageArea;
+            FitTallestPage();
+        }
+
+        /// <summary>
+        /// Makes the page area, the container less the tab headers and the page borders, as tall
+        /// as the tallest page's components. It runs again on layout, since the headers are
+        /// measured anew once the tabs are shown.
+        /// </summary>
+        private void FitTallestPage()
+        {
+            int tallest = 0;
+            foreach (TabPage page in this.tabControl.TabPages)
+            {
+                int height = 0;
+                foreach (Control control in page.Controls)
+                    height += control.Height;
+                tallest = System.Math.Max(tallest, height);
+            }
+            this.Height += tallest - this.tabControl.DisplayRectangle.Height;
+        }
+
+        private void tabControl_Layout(object sender, LayoutEventArgs e)
+        {
+            FitTallestPage();
         }
 
         #region Events
