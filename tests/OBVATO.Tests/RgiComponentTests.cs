@@ -18,7 +18,7 @@ namespace OBVATO.Tests
         static T Part<T>(IRgiComponent c, Func<T, bool> match = null) where T : Control { return RgiTests.Part(c, match); }
 
         /// <summary>Clicks a base colour of the open colour dialog, presses OK and returns the colour.</summary>
-        static Color PickColour(Form dialog)
+        internal static Color PickColour(Form dialog)
         {
             Control swatch = Ui.Find<Control>(dialog, c => c.GetType().Name == "SmallColorControl" && c.Bounds.Y < 20 && c.Bounds.X > 40);
             Color colour = Ui.Field<Color>(swatch, "internalcolor");

@@ -182,5 +182,89 @@ namespace OBVATO.Tests
             Assert.Equal("Exit", reported);
             form.Dispose();
         }
+        public enum Fit { Small, Medium, Large }
+
+        [RgiDisplayName("Order")]
+        public class Order
+        {
+            [RgiDisplayName("How many"), DefaultValue(3)]
+            public int Count { get; set; }
+            public decimal Price { get; set; }
+            [DefaultValue("Bob")]
+            public string Name { get; set; }
+            public bool Paid { get; set; }
+            [DefaultValue(Fit.Medium)]
+            public Fit Size { get; set; }
+            public Color Colour { get; set; }
+            public string[] Notes { get; set; }
+            public Bitmap Picture { get; set; }
+            public DateTime When { get; set; }
+            public int Field;
+            public List<int> Numbers;
+        }
+
+        static T Component<T>(Form dialog, string title) where T : Control
+        {
+            bool certain;
+            return Ui.Find<T>((Control)((RgiForm)dialog).GetValue(title, out certain));
+        }
+
+        [Fact]
+        public void CreateObject_ReturnsWhatTheDialogHeld()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "rgi-order-test.png");
+            using (Bitmap blue = new Bitmap(30, 10))
+            {
+                using (Graphics g = Graphics.FromImage(blue)) g.Clear(Color.Blue);
+                blue.Save(file, System.Drawing.Imaging.ImageFormat.Png);
+            }
+            Color chosen = Color.Empty;
+            Ui.Answer(dialog =>
+            {
+                Assert.Equal("Create New: Order", dialog.Text);
+                Assert.True(dialog.TopMost);
+                NumericUpDown count = Component<NumericUpDown>(dialog, "How many");
+                Assert.Equal(3m, count.Value);
+                Assert.Equal("Bob", Component<TextBox>(dialog, "Name").Text);
+                Assert.Equal(Fit.Medium, Component<ComboBox>(dialog, "Size").SelectedItem);
+                count.Value = 9;
+                NumericUpDown price = Component<NumericUpDown>(dialog, "Price");
+                price.Text = "2.75";
+                Ui.Raise(price, "OnLostFocus", EventArgs.Empty);
+                Component<TextBox>(dialog, "Name").Text = "Alice";
+                Component<CheckBox>(dialog, "Paid").Checked = true;
+                Component<ComboBox>(dialog, "Size").SelectedIndex = 2;
+                Component<TextBox>(dialog, "Notes").Text = "x\r\ny";
+                Component<NumericUpDown>(dialog, "Field").Value = 4;
+                Ui.Answer(colours => chosen = RgiComponentTests.PickColour(colours));
+                Component<Button>(dialog, "Colour").PerformClick();
+                Ui.Answer(files => ChooseFile(files, file));
+                Component<Button>(dialog, "Picture").PerformClick();
+                Ui.Find<Button>(dialog, b => b.Text == "OK").PerformClick();
+            });
+            List<FieldInfo> fields;
+            List<PropertyInfo> properties;
+            Order order = (Order)RgiEngine.CreateObjectViaRGI(typeof(Order), out fields, out properties, AlwaysOnTop: true);
+            Assert.Equal(9, order.Count);
+            Assert.Equal(2.75m, order.Price);
+            Assert.Equal("Alice", order.Name);
+            Assert.True(order.Paid);
+            Assert.Equal(Fit.Large, order.Size);
+            Assert.Equal(chosen.ToArgb(), order.Colour.ToArgb());
+            Assert.Equal(new[] { "x", "y" }, order.Notes);
+            Assert.Equal(Color.Blue.ToArgb(), order.Picture.GetPixel(1, 1).ToArgb());
+            Assert.Equal(4, order.Field);
+            Assert.Equal(new[] { "When" }, properties.Select(p => p.Name));
+            Assert.Equal(new[] { "Numbers" }, fields.Select(f => f.Name));
+            order.Picture.Dispose();
+            File.Delete(file);
+        }
+
+        [Fact]
+        public void CreateObject_CancelReturnsNull()
+        {
+            Ui.Answer(dialog => Ui.Find<Button>(dialog, b => b.Text == "Cancel").PerformClick());
+            Assert.Null(RgiEngine.CreateObjectViaRGI(typeof(Order)));
+        }
     }
 }
