@@ -112,12 +112,12 @@ namespace OBVATO.Rgi.Controls
 
         #endregion
 
-        private System.Windows.Forms.Panel colorPnl;
-        private System.Windows.Forms.Button browseBtn;
+        internal System.Windows.Forms.Panel colorPnl;
+        internal System.Windows.Forms.Button browseBtn;
         private System.Windows.Forms.ColorDialog colorDlg;
         private System.Windows.Forms.Panel panel1;
         private System.Windows.Forms.Panel resetBtnPnl;
-        private System.Windows.Forms.Button resetBtn;
+        internal System.Windows.Forms.Button resetBtn;
         private System.Windows.Forms.Label titleLbl;
         private System.Windows.Forms.ToolTip toolTip;
     }

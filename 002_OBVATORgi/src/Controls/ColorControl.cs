@@ -64,7 +64,7 @@ namespace OBVATO.Rgi.Controls
         /// Cancelling the dialog keeps the colour; an accepted one reaches listeners through
         /// colorPnl_BackColorChanged.
         /// </summary>
-        private void browse_Click(object sender, EventArgs e)
+        internal void browse_Click(object sender, EventArgs e)
         {
             this.colorDlg.Color = this.colorPnl.BackColor;
             if (this.colorDlg.ShowDialog(this.ParentForm) == DialogResult.OK)

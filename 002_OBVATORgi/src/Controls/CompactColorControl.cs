@@ -1,114 +1,24 @@
-using System;
 using System.Drawing;
 using System.Windows.Forms;
 
 namespace OBVATO.Rgi.Controls
 {
-    public partial class CompactColorControl : UserControl, IRgiComponent
+    /// <summary>
+    /// The choice of <see cref="ColorControl"/> in a short single row, where a click on the swatch
+    /// itself opens the dialog.
+    /// </summary>
+    public class CompactColorControl : ColorControl
     {
-        #region Private Vars
-        private Color defaultVal;
-        private RgiValueUpdated u;
-        private Guid _uid;
-        #endregion Private Vars
-
-        #region Constructor
         public CompactColorControl(string Title, Color Value, Color Default, bool useDefault)
+            : base(Title, Value, Default, useDefault)
         {
-            InitializeComponent();
-            if (!useDefault)
-                resetBtnPnl.Dispose();
-            else
-                this.defaultVal = Default;
-
-            this.colorPnl.BackColor = Value;
-            this.titleLbl.Text = Title;
-            this._uid = Guid.NewGuid();
-
-            toolTip.SetToolTip(this.titleLbl, Title);
-            toolTip.SetToolTip(this.colorPnl, Title);
-            toolTip.SetToolTip(this.resetBtn, "Reset to Default Value (" + Default.Name + ")");
+            this.browseBtn.Dispose();
+            this.colorPnl.Anchor = AnchorStyles.Top | AnchorStyles.Left;
+            this.colorPnl.Bounds = new Rectangle(6, 4, 40, 16);
+            this.colorPnl.Cursor = Cursors.Hand;
+            this.colorPnl.Click += new System.EventHandler(this.browse_Click);
+            this.resetBtn.Top = 0;
+            this.Height = 24;
         }
-        #endregion
-
-        #region Events
-        public event RgiValueUpdated ValueChanged
-        {
-            add
-            {
-                RgiValueUpdated oldHandler;
-                RgiValueUpdated currentHandler = this.u;
-                do
-                {
-                    oldHandler = currentHandler;
-                    RgiValueUpdated newHandler = (RgiValueUpdated)Delegate.Combine(oldHandler, value);
-                    currentHandler = System.Threading.Interlocked.CompareExchange(ref this.u, newHandler, oldHandler);
-                }
-                while (currentHandler != oldHandler);
-            }
-            remove
-            {
-                RgiValueUpdated oldHandler;
-                RgiValueUpdated currentHandler = this.u;
-                do
-                {
-                    oldHandler = currentHandler;
-                    RgiValueUpdated newHandler = (RgiValueUpdated)Delegate.Remove(oldHandler, value);
-                    currentHandler = System.Threading.Interlocked.CompareExchange(ref this.u, newHandler, oldHandler);
-                }
-                while (currentHandler != oldHandler);
-            }
-        }
-
-        /// <summary>
-        /// A click on the swatch opens the dialog. Cancelling keeps the colour; an accepted one
-        /// reaches listeners through colorPnl_BackColorChanged.
-        /// </summary>
-        private void browse_Click(object sender, EventArgs e)
-        {
-            this.colorDlg.Color = this.colorPnl.BackColor;
-            if (this.colorDlg.ShowDialog(this.ParentForm) == DialogResult.OK)
-                this.colorPnl.BackColor = this.colorDlg.Color;
-        }
-
-        private void colorPnl_BackColorChanged(object sender, EventArgs e)
-        {
-            if (u != null)
-                u(this, this.Value);
-        }
-
-        private void resetBtn_Click(object sender, EventArgs e)
-        {
-            this.colorPnl.BackColor = this.defaultVal;
-            if (u != null)
-                u(this, this.Value);
-        }
-        #endregion Events
-
-        #region IRgiComponent Members
-
-        public object Value
-        {
-            get
-            {
-                return this.colorPnl.BackColor;
-            }
-            set
-            {
-                this.colorPnl.BackColor = (Color)value;
-            }
-        }
-
-        public Guid UID
-        {
-            get { return this._uid; }
-        }
-
-        public string Title
-        {
-            get { return this.titleLbl.Text; }
-        }
-        #endregion
-
     }
 }
