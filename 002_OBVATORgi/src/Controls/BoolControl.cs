@@ -26,7 +26,7 @@ namespace OBVATO.Rgi.Controls
 
             toolTip.SetToolTip(this.titleLbl, Title);
             toolTip.SetToolTip(this.valueBx, Title);
-            toolTip.SetToolTip(this.resetBtn, "Reset to Default Value(" + Default.ToString() + ")");
+            toolTip.SetToolTip(this.resetBtn, "Reset to Default Value (" + Default.ToString() + ")");
         }
         #endregion
 
@@ -60,7 +60,7 @@ namespace OBVATO.Rgi.Controls
         }
 
         /// <summary>
-        /// Runs on every click of the box.
+        /// Runs on every change of the check mark.
         /// </summary>
         private void valueBx_CheckedChanged(object sender, EventArgs e)
         {

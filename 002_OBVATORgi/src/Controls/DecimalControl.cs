@@ -32,7 +32,7 @@ namespace OBVATO.Rgi.Controls
 
             toolTip.SetToolTip(this.titleLbl, Title);
             toolTip.SetToolTip(this.valueBx, Title);
-            toolTip.SetToolTip(this.resetBtn, "Reset to Default Value(" + Default.ToString() + ")");
+            toolTip.SetToolTip(this.resetBtn, "Reset to Default Value (" + Default.ToString() + ")");
         }
         #endregion
 
