@@ -125,7 +125,7 @@ namespace OBVATO.Tests
         /// <summary>Types a path into the open file dialog and presses Open.</summary>
         internal static void ChooseFile(Form dialog, string path)
         {
-            Ui.Find<ComboBox>(dialog, c => c.Text == "").Text = path;
+            Ui.Find<ComboBox>(dialog, c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
             Ui.Find<Button>(dialog, b => b.Text == "Open").PerformClick();
         }
 

@@ -67,15 +67,18 @@ namespace OBVATO.Tests
 
         /// <summary>
         /// Runs answer on the next form that opens while the caller waits in a modal dialog.
+        /// It waits four ticks after the form shows: Mono's file dialog makes thumbnails of the
+        /// images it lists on a thread, and closing it while that thread is at work deadlocks.
         /// </summary>
         public static void Answer(Action<Form> answer)
         {
             Form[] before = Application.OpenForms.Cast<Form>().ToArray();
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+            int shown = 0;
             timer.Tick += delegate
             {
                 Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => !before.Contains(f) && f.Visible);
-                if (dialog == null) return;
+                if (dialog == null || ++shown < 4) return;
                 timer.Stop();
                 timer.Dispose();
                 answer(dialog);
