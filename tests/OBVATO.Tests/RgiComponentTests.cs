@@ -134,10 +134,17 @@ namespace OBVATO.Tests
                 using (Graphics g = Graphics.FromImage(red)) g.Clear(Color.Red);
                 red.Save(file, ImageFormat.Png);
             }
+            string broken = Path.Combine(Path.GetTempPath(), "rgi-image-broken.png");
+            File.WriteAllText(broken, "not an image");
             IRgiComponent image = RgiEngine.AddImage("Picture");
             List<object> reported = Listen(image);
             using (Ui.Show((Control)image))
             {
+                Assert.Equal(new Size(160, 90), Ui.Find<ThumbnailDisplay>((Control)image).Image.Size);
+                Ui.Answer(dialog => RgiTests.ChooseFile(dialog, broken));
+                Part<Button>(image, b => b.Text == "...").PerformClick();
+                Assert.Equal(broken, image.Value);
+                Assert.Equal(broken, reported.Last());
                 Assert.Equal(new Size(160, 90), Ui.Find<ThumbnailDisplay>((Control)image).Image.Size);
                 Ui.Answer(dialog => RgiTests.ChooseFile(dialog, file));
                 Part<Button>(image, b => b.Text == "...").PerformClick();
@@ -149,6 +156,7 @@ namespace OBVATO.Tests
                 shown.Dispose();
             }
             File.Delete(file);
+            File.Delete(broken);
         }
 
         [Fact]

@@ -14,7 +14,7 @@ namespace OBVATO.Rgi.Controls
 
         #region Constructor
         /// <summary>
-        /// Value is the path of an image file; an empty or missing path shows the placeholder.
+        /// Value is the path of an image file; an empty, missing or unreadable path shows the placeholder.
         /// </summary>
         public ImageControl(string Title, string Value)
         {
@@ -65,7 +65,15 @@ namespace OBVATO.Rgi.Controls
         /// </summary>
         private void valueBx_TextChanged(object sender, EventArgs e)
         {
-            this.thumbnail.Image = File.Exists(this.valueBx.Text) ? new Bitmap(this.valueBx.Text) : null;
+            try
+            {
+                this.thumbnail.Image = File.Exists(this.valueBx.Text) ? new Bitmap(this.valueBx.Text) : null;
+            }
+            catch (ArgumentException)
+            {
+                // A file that is not a readable image shows the placeholder, as a missing one does.
+                this.thumbnail.Image = null;
+            }
             if (v != null)
                 v(this, this.valueBx.Text);
         }
