@@ -95,15 +95,14 @@ namespace OBVATO
 			// swaps the two colors.
 			if (Sunk)
 			{
-				e.Graphics.DrawString(text, this.Font, new SolidBrush(System.Drawing.SystemColors.ControlLightLight), new RectangleF(1, 1, this.Width - 1, this.Height - 1));
-				e.Graphics.DrawString(text, this.Font, new SolidBrush(System.Drawing.SystemColors.ControlDark), new RectangleF(0, 0, this.Width, this.Height));
+				e.Graphics.DrawString(text, this.Font, System.Drawing.SystemBrushes.ControlLightLight, new RectangleF(1, 1, this.Width - 1, this.Height - 1));
+				e.Graphics.DrawString(text, this.Font, System.Drawing.SystemBrushes.ControlDark, new RectangleF(0, 0, this.Width, this.Height));
 			}
 			else
 			{
-				e.Graphics.DrawString(text, this.Font, new SolidBrush(System.Drawing.SystemColors.ControlDark), new RectangleF(1, 1, this.Width - 1, this.Height - 1));
-				e.Graphics.DrawString(text, this.Font, new SolidBrush(System.Drawing.SystemColors.ControlLightLight), new RectangleF(0, 0, this.Width, this.Height));
+				e.Graphics.DrawString(text, this.Font, System.Drawing.SystemBrushes.ControlDark, new RectangleF(1, 1, this.Width - 1, this.Height - 1));
+				e.Graphics.DrawString(text, this.Font, System.Drawing.SystemBrushes.ControlLightLight, new RectangleF(0, 0, this.Width, this.Height));
 			}
-			e.Graphics.Dispose();
 		}
 
         private void DisabledLabel_FontChanged(object sender, EventArgs e)

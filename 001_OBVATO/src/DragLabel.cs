@@ -158,7 +158,8 @@ namespace OBVATO
 				int zeroAdjMin = -Min;
 				int zeroAdjVal = (Value + zeroAdjMin);
 				int zeroAdjMax = (Max + zeroAdjMin);
-				double NewFormat = ((double)zeroAdjVal / (double)zeroAdjMax * 100d);
+				// An empty range, Min equal to Max, holds the value at its maximum: 100%.
+				double NewFormat = zeroAdjMax == 0 ? 100d : ((double)zeroAdjVal / (double)zeroAdjMax * 100d);
 				// Produces a pattern like "0.#" with one '#' per decimal place, so trailing zeros
 				// are dropped.
 				string formatText = "0.";

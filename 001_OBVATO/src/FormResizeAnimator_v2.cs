@@ -178,21 +178,15 @@ namespace OBVATO
             timer.Start();
         }
         /// <summary>
-        /// A limit with a zero width or height counts as unset for both axes, so a limit such as
-        /// (500, 0) is ignored entirely.
+        /// A zero width or height in a limit leaves that axis unlimited, as it does for the form,
+        /// so a limit such as (500, 0) caps the width alone.
         /// </summary>
         private void FitToBounds()
         {
-			if (!(formTarget.MaximumSize.Width == 0 || formTarget.MaximumSize.Height == 0))
-			{
-				if (TargetSize.Width > formTarget.MaximumSize.Width) TargetSize.Width = formTarget.MaximumSize.Width;
-				if (TargetSize.Height > formTarget.MaximumSize.Height) TargetSize.Height = formTarget.MaximumSize.Height;
-			}
-			if (!(formTarget.MinimumSize.Width == 0 || formTarget.MinimumSize.Height == 0))
-			{
-				if (TargetSize.Width < formTarget.MinimumSize.Width) TargetSize.Width = formTarget.MinimumSize.Width;
-				if (TargetSize.Height < formTarget.MinimumSize.Height) TargetSize.Height = formTarget.MinimumSize.Height;
-			}
+			if (formTarget.MaximumSize.Width != 0 && TargetSize.Width > formTarget.MaximumSize.Width) TargetSize.Width = formTarget.MaximumSize.Width;
+			if (formTarget.MaximumSize.Height != 0 && TargetSize.Height > formTarget.MaximumSize.Height) TargetSize.Height = formTarget.MaximumSize.Height;
+			if (formTarget.MinimumSize.Width != 0 && TargetSize.Width < formTarget.MinimumSize.Width) TargetSize.Width = formTarget.MinimumSize.Width;
+			if (formTarget.MinimumSize.Height != 0 && TargetSize.Height < formTarget.MinimumSize.Height) TargetSize.Height = formTarget.MinimumSize.Height;
         }
     }
 }

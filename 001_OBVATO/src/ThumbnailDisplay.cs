@@ -119,6 +119,7 @@ namespace OBVATO {
                 case 17: img = spinnerResources.busy17; break;
             }
             g.DrawImage(img, new PointF(s.Width / 2 - img.Width / 2f, (s.Height / 3) - img.Height / 2f));
+            img.Dispose();
             float fontSize = 12;
             Font f = new Font("Arial", fontSize);
             // The 200x69 layout box makes long text wrap. The font shrinks one point at a time
@@ -131,7 +132,8 @@ namespace OBVATO {
                 f = new Font("Arial", fontSize);
                 testSize = g.MeasureString(this._downloadingMessage, f, new SizeF(200, 69));
             }
-            g.DrawString(this._downloadingMessage, f, new SolidBrush(Color.FromArgb(0, 124, 114)), new RectangleF(s.Width / 2 - testSize.Width / 2, ((s.Height / 3) * 2) - testSize.Height / 2, testSize.Width, testSize.Height));
+            using (SolidBrush brush = new SolidBrush(Color.FromArgb(0, 124, 114)))
+                g.DrawString(this._downloadingMessage, f, brush, new RectangleF(s.Width / 2 - testSize.Width / 2, ((s.Height / 3) * 2) - testSize.Height / 2, testSize.Width, testSize.Height));
             if(step == 17) step = 0;else step++;
             g.Dispose();
             f.Dispose();
@@ -151,27 +153,29 @@ namespace OBVATO {
             Rectangle r = new Rectangle(pos, fileSize);
             // The shadow bitmap is a 3x3 grid of 3-pixel cells. The corners are drawn unscaled and
             // the edges are stretched below.
-            e.Graphics.DrawImage(Resources.ExtDropShadow9x9, new Rectangle(pos.X - 5, pos.Y - 5, 3, 3), new Rectangle(0, 0, 3, 3), GraphicsUnit.Pixel);
-            e.Graphics.DrawImage(Resources.ExtDropShadow9x9, new Rectangle(r.Right + 2, pos.Y - 5, 3, 3), new Rectangle(6, 0, 3, 3), GraphicsUnit.Pixel);
-            e.Graphics.DrawImage(Resources.ExtDropShadow9x9, new Rectangle(pos.X - 5, r.Bottom + 2, 3, 3), new Rectangle(0, 6, 3, 3), GraphicsUnit.Pixel);
-            e.Graphics.DrawImage(Resources.ExtDropShadow9x9, new Rectangle(r.Right + 2, r.Bottom + 2, 3, 3), new Rectangle(6, 6, 3, 3), GraphicsUnit.Pixel);
+            Bitmap shadow = Resources.ExtDropShadow9x9;
+            e.Graphics.DrawImage(shadow, new Rectangle(pos.X - 5, pos.Y - 5, 3, 3), new Rectangle(0, 0, 3, 3), GraphicsUnit.Pixel);
+            e.Graphics.DrawImage(shadow, new Rectangle(r.Right + 2, pos.Y - 5, 3, 3), new Rectangle(6, 0, 3, 3), GraphicsUnit.Pixel);
+            e.Graphics.DrawImage(shadow, new Rectangle(pos.X - 5, r.Bottom + 2, 3, 3), new Rectangle(0, 6, 3, 3), GraphicsUnit.Pixel);
+            e.Graphics.DrawImage(shadow, new Rectangle(r.Right + 2, r.Bottom + 2, 3, 3), new Rectangle(6, 6, 3, 3), GraphicsUnit.Pixel);
 
             // Nearest-neighbour with a half-pixel offset keeps the stretched edge strips from
             // blurring into the next cells. Both settings are restored before the rest is drawn.
             e.Graphics.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.NearestNeighbor;
             e.Graphics.PixelOffsetMode = System.Drawing.Drawing2D.PixelOffsetMode.Half;
 
-            e.Graphics.DrawImage(Resources.ExtDropShadow9x9, new Rectangle(pos.X - 2, pos.Y - 5, fileSize.Width + 4, 3), new Rectangle(3, 0, 3, 3), GraphicsUnit.Pixel);
-            e.Graphics.DrawImage(Resources.ExtDropShadow9x9, new Rectangle(pos.X - 5, pos.Y - 2, 3, fileSize.Height + 4), new Rectangle(0, 3, 3, 3), GraphicsUnit.Pixel);
-            e.Graphics.DrawImage(Resources.ExtDropShadow9x9, new Rectangle(r.Right + 2, pos.Y - 2, 3, fileSize.Height + 4), new Rectangle(6, 3, 3, 3), GraphicsUnit.Pixel);
-            e.Graphics.DrawImage(Resources.ExtDropShadow9x9, new Rectangle(pos.X - 2, r.Bottom + 2, fileSize.Width + 4, 3), new Rectangle(3, 6, 3, 3), GraphicsUnit.Pixel);
+            e.Graphics.DrawImage(shadow, new Rectangle(pos.X - 2, pos.Y - 5, fileSize.Width + 4, 3), new Rectangle(3, 0, 3, 3), GraphicsUnit.Pixel);
+            e.Graphics.DrawImage(shadow, new Rectangle(pos.X - 5, pos.Y - 2, 3, fileSize.Height + 4), new Rectangle(0, 3, 3, 3), GraphicsUnit.Pixel);
+            e.Graphics.DrawImage(shadow, new Rectangle(r.Right + 2, pos.Y - 2, 3, fileSize.Height + 4), new Rectangle(6, 3, 3, 3), GraphicsUnit.Pixel);
+            e.Graphics.DrawImage(shadow, new Rectangle(pos.X - 2, r.Bottom + 2, fileSize.Width + 4, 3), new Rectangle(3, 6, 3, 3), GraphicsUnit.Pixel);
 
             e.Graphics.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.Default;
             e.Graphics.PixelOffsetMode = System.Drawing.Drawing2D.PixelOffsetMode.Default;
+            shadow.Dispose();
 
             // Drawn after the shadow and before the image. It gives a 3-pixel white border that
             // also covers the innermost row of shadow pixels.
-            e.Graphics.FillRectangle(new SolidBrush(Color.White), new Rectangle(pos.X - 3, pos.Y - 3, fileSize.Width + 6, fileSize.Height + 6));
+            e.Graphics.FillRectangle(Brushes.White, new Rectangle(pos.X - 3, pos.Y - 3, fileSize.Width + 6, fileSize.Height + 6));
             e.Graphics.DrawImage(this.image, r);
             if(showGloss){
                 e.Graphics.SmoothingMode = SmoothingMode.HighQuality;
@@ -184,15 +188,14 @@ namespace OBVATO {
                 p.AddLine(r.Left - 1, r.Top - 1, r.Left - 1, r.Bottom + 1);
                 p.AddBezier(r.Left + 2, r.Bottom, r.Left, r.Top + (r.Height / 2), r.Left + (r.Width / 2), r.Top, r.Right, r.Top + 2);
                 p.CloseFigure();
-                e.Graphics.FillPath(
-                    new LinearGradientBrush(
+                using (p)
+                using (LinearGradientBrush gloss = new LinearGradientBrush(
                         new Point(pos.X, pos.Y - 1),
                         new Point(pos.X, r.Bottom),
                         Color.FromArgb(124, Color.White),
                         Color.FromArgb(11, Color.White)
-                    ),
-                    p
-                );
+                    ))
+                    e.Graphics.FillPath(gloss, p);
                 e.Graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.Default;
             }
         }
@@ -222,6 +225,9 @@ namespace OBVATO {
         protected override void Dispose(bool disposing) {
             if(disposing && (components != null)) {
                 components.Dispose();
+            }
+            if(disposing && (downloadingTimer != null)) {
+                downloadingTimer.Dispose();
             }
             base.Dispose(disposing);
         }

@@ -17,9 +17,9 @@ namespace OBVATO
                 // path.
                 e.Graphics.Clear(this.BackColor);
 
-                // GenericDefault returns a new instance each time, so changing its flags does not
-                // affect other callers.
-                StringFormat format = StringFormat.GenericDefault;
+                // GenericDefault wraps one shared format, so a copy is changed instead; changing
+                // the shared one would affect every other caller.
+                StringFormat format = new StringFormat(StringFormat.GenericDefault);
                 format.FormatFlags = StringFormatFlags.LineLimit;
                 format.Trimming = StringTrimming.EllipsisPath;
 
@@ -29,6 +29,7 @@ namespace OBVATO
                 {
                     e.Graphics.DrawString(Text, Font, brush, rect, format);
                 }
+                format.Dispose();
             }
             else
                 base.OnPaint(e);

@@ -76,10 +76,10 @@ namespace OBVATO {
         private void panel1_MouseDown(object sender, MouseEventArgs e) { mouseDown = true; this.Refresh(); }
 
         /// <summary>
-        /// The button raises ButtonPressed on every mouse release, without the blank-text check
-        /// that Enter applies.
+        /// The button raises ButtonPressed when the mouse is released over it, without the
+        /// blank-text check that Enter applies. With no icon style the button has no width.
         /// </summary>
-        private void panel1_MouseUp(object sender, MouseEventArgs e) { mouseDown = false; this.Refresh(); if(ButtonPressed != null) ButtonPressed(); }
+        private void panel1_MouseUp(object sender, MouseEventArgs e) { mouseDown = false; this.Refresh(); if(this.panel1.ClientRectangle.Contains(e.Location) && ButtonPressed != null) ButtonPressed(); }
 
         private void textBox1_KeyPress(object sender, KeyPressEventArgs e) {
             // Setting Handled stops the TextBox from acting on Enter itself. ButtonPressed fires
@@ -102,7 +102,9 @@ namespace OBVATO {
             if(this.textBox1.ForeColor == SystemColors.ControlDark){
                 this.textBox1.Text = "";
                 this.textBox1.ForeColor = SystemColors.ControlText;
-                this.textBox1.Font = new Font(this.textBox1.Font, FontStyle.Regular);
+                Font old = this.textBox1.Font;
+                this.textBox1.Font = new Font(old, FontStyle.Regular);
+                old.Dispose();
             }
         }
 
@@ -110,7 +112,9 @@ namespace OBVATO {
             if(this.textBox1.Text.Trim() == string.Empty){
                 this.textBox1.Text = this.emptyText;
                 this.textBox1.ForeColor = SystemColors.ControlDark;
-                this.textBox1.Font = new Font(this.textBox1.Font, FontStyle.Italic);
+                Font old = this.textBox1.Font;
+                this.textBox1.Font = new Font(old, FontStyle.Italic);
+                old.Dispose();
             }
         }
 

@@ -102,9 +102,12 @@ namespace OBVATO.Tests
         {
             DisabledLabel label = new DisabledLabel { ControlText = "Embossed", Font = new Font(FontFamily.GenericSansSerif, 14f) };
             label.BackColor = Color.Blue;
+            // A handler after the label's own still gets a usable Graphics.
+            label.Paint += (sender, e) => e.Graphics.FillRectangle(Brushes.Red, 0, 0, 2, 2);
             using (Ui.Show(label))
             {
                 Bitmap b = Ui.Snap(label);
+                Assert.True(Ui.Same(Color.Red, b.GetPixel(1, 1)));
                 bool dark = false, light = false;
                 for (int x = 0; x < b.Width; x++)
                     for (int y = 0; y < b.Height; y++)

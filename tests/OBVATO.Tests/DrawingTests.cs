@@ -100,6 +100,10 @@ namespace OBVATO.Tests
                 display.Downloading = false;
                 Assert.Equal(new Size(160, 90), display.Image.Size);
                 Ui.Snap(display);
+                display.Downloading = true;
+                Timer timer = Ui.Field<Timer>(display, "downloadingTimer");
+                display.Dispose();
+                Assert.False(timer.Enabled);
             }
         }
 

@@ -70,6 +70,12 @@ namespace OBVATO.Tests
                 Ui.Pump(() => false, 200);
                 Assert.Equal(stopped, form.Size);
                 Assert.True(stopped.Height < 380);
+                // A limit on one axis only still holds the target on that axis.
+                form.MinimumSize = Size.Empty;
+                form.MaximumSize = new Size(0, 300);
+                a.ResizeHeight(400);
+                Assert.True(Ui.Pump(() => a.Done == 4));
+                Assert.Equal(300, form.Height);
             }
         }
 

@@ -28,13 +28,14 @@ namespace OBVATO.Classes
             {
                 Graphics g = e.Graphics;
                 GraphicsPath gp = new GraphicsPath();
-                SolidBrush lSolidBrush = new SolidBrush(Color.Black);
+                Brush lSolidBrush = Brushes.Black;
                 // The em size is Size + 3 in drawing units, so a 9-unit font yields a 12-unit
                 // path. The text is filled solid black, not drawn with the item's text colour.
                 gp.AddString(e.Text, e.TextFont.FontFamily, (int)e.TextFont.Style,
                     e.TextFont.Size + 3, e.TextRectangle, StringFormat.GenericDefault);
                 g.SmoothingMode = SmoothingMode.HighQuality;
                 g.FillPath(lSolidBrush, gp);
+                gp.Dispose();
             }
             else
                 base.OnRenderItemText(e);
@@ -125,6 +126,7 @@ namespace OBVATO.Classes
 
             //Draw the center
             e.Graphics.DrawImage(fillImage, fillRect);
+            leftImage.Dispose(); rightImage.Dispose(); fillImage.Dispose();
         }
 
         protected override void OnRenderDropDownButtonBackground(ToolStripItemRenderEventArgs e)
@@ -157,6 +159,7 @@ namespace OBVATO.Classes
 
             //Draw the center
             e.Graphics.DrawImage(fillImage, fillRect);
+            leftImage.Dispose(); rightImage.Dispose(); fillImage.Dispose();
         }
 
         protected override void OnRenderSplitButtonBackground(ToolStripItemRenderEventArgs e)
@@ -191,9 +194,11 @@ namespace OBVATO.Classes
 
             //Draw the center
             e.Graphics.DrawImage(fillImage, fillRect);
+            leftImage.Dispose(); rightImage.Dispose(); fillImage.Dispose();
 
             //Change the bit where the arrow is
-            e.Graphics.FillRectangle(new SolidBrush(Color.FromArgb(241, 117, 172, 227)), (e.Item as ToolStripSplitButton).SplitterBounds);
+            using (SolidBrush splitBrush = new SolidBrush(Color.FromArgb(241, 117, 172, 227)))
+                e.Graphics.FillRectangle(splitBrush, (e.Item as ToolStripSplitButton).SplitterBounds);
 
             //Draw the arrow
             this.DrawArrow(new ToolStripArrowRenderEventArgs(e.Graphics, e.Item, new Rectangle((e.Item as ToolStripSplitButton).SplitterBounds.X + 1, 5, 11, 10), Color.Black, ArrowDirection.Down));
