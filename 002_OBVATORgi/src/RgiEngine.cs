@@ -340,7 +340,8 @@ namespace OBVATO.Rgi
                 }
                 // A null result means the member's type has no matching control, so it is reported
                 // through the out list instead.
-                var ctrl = GenRgiComponent(Property.PropertyType, Title, Default);
+                // A property without a setter cannot take the answer, so it gets no component.
+                var ctrl = Property.CanWrite ? GenRgiComponent(Property.PropertyType, Title, Default) : null;
                 if (ctrl != null) UIDS.Add(Property.Name, ctrl.UID);
                 if (ctrl != null) Comps.Add(ctrl);
                 else unassignedProperties.Add(Property);
@@ -357,7 +358,7 @@ namespace OBVATO.Rgi
                 {
                     Default = (attr as System.ComponentModel.DefaultValueAttribute).Value;
                 }
-                var ctrl = GenRgiComponent(Field.FieldType, Title, Default);
+                var ctrl = Field.IsLiteral ? null : GenRgiComponent(Field.FieldType, Title, Default);
                 if (ctrl != null) UIDS.Add(Field.Name, ctrl.UID);
                 if (ctrl != null) Comps.Add(ctrl);
                 else unassignedFields.Add(Field);
@@ -372,53 +373,58 @@ namespace OBVATO.Rgi
             }
             RgiForm form = RgiEngine.GenerateForm(Comps, "Create New: " + title, Icon);
             form.TopMost = AlwaysOnTop;
-            DialogResult Result;
-            if (parentForm != null)
-                Result = form.ShowDialog(parentForm);
-            else Result = form.ShowDialog();
-            if (Result == DialogResult.OK)
+            try
             {
-                // The type needs a public parameterless constructor, otherwise CreateInstance
-                // throws after the user has already answered.
-                ret = Activator.CreateInstance(type);
-                foreach (PropertyInfo Property in props)
+                DialogResult Result;
+                if (parentForm != null)
+                    Result = form.ShowDialog(parentForm);
+                else Result = form.ShowDialog();
+                if (Result == DialogResult.OK)
                 {
-                    if (!UIDS.ContainsKey(Property.Name)) continue;
-                    // GetValue returns the component itself, not its value, hence the cast and the
-                    // .Value read below.
-                    var res = form.GetValue(UIDS[Property.Name]) as IRgiComponent;
-                    if (res != null)
+                    // The type needs a public parameterless constructor, otherwise CreateInstance
+                    // throws after the user has already answered.
+                    ret = Activator.CreateInstance(type);
+                    foreach (PropertyInfo Property in props)
                     {
-                        // Image controls hold a file path, so bitmaps are loaded here; a missing
-                        // or unreadable file leaves the member unset.
-                        if (Property.PropertyType == typeof(Bitmap))
-                            try
-                            {
-                                Property.SetValue(ret, Image.FromFile((string)res.Value), null);
-                            }
-                            catch { }
-                        else
-                            Property.SetValue(ret, res.Value, null);
+                        if (!UIDS.ContainsKey(Property.Name)) continue;
+                        var res = form.GetValue(UIDS[Property.Name]);
+                        if (res != null)
+                        {
+                            // Image controls hold a file path, so bitmaps are loaded here; a missing
+                            // or unreadable file leaves the member unset.
+                            if (Property.PropertyType == typeof(Bitmap))
+                                try
+                                {
+                                    Property.SetValue(ret, Image.FromFile((string)res), null);
+                                }
+                                catch { }
+                            else
+                                Property.SetValue(ret, res, null);
+                        }
                     }
-                }
-                foreach (FieldInfo Field in fields)
-                {
-                    if (!UIDS.ContainsKey(Field.Name)) continue;
-                    var res = form.GetValue(UIDS[Field.Name]) as IRgiComponent;
-                    if (res != null)
+                    foreach (FieldInfo Field in fields)
                     {
-                        if (Field.FieldType == typeof(Bitmap))
-                            try
-                            {
-                                Field.SetValue(ret, Image.FromFile((string)res.Value));
-                            }
-                            catch { }
-                        else Field.SetValue(ret, res.Value);
+                        if (!UIDS.ContainsKey(Field.Name)) continue;
+                        var res = form.GetValue(UIDS[Field.Name]);
+                        if (res != null)
+                        {
+                            if (Field.FieldType == typeof(Bitmap))
+                                try
+                                {
+                                    Field.SetValue(ret, Image.FromFile((string)res));
+                                }
+                                catch { }
+                            else Field.SetValue(ret, res);
+                        }
                     }
                 }
             }
-            // The form is disposed on every path once its values have been read.
-            form.Dispose();
+            finally
+            {
+                // The form is disposed on every path once its values have been read, and when
+                // reading them throws.
+                form.Dispose();
+            }
             return ret;
         }
         /// <summary>
@@ -455,9 +461,9 @@ namespace OBVATO.Rgi
                 {
                     Values[i] = values.GetValue(i);
                 }
-                // The default is cast to int and used as a list position, so it matches the right
-                // entry only when the enum values run 0, 1, 2 in declaration order.
-                return AddComboBox(title, Values, defaultVal != null ? (int)defaultVal : 0, defaultVal != null ? (int)defaultVal : int.MaxValue);
+                // The default is looked up among the values, so it selects its own entry whatever
+                // the enum's numbers; one that is no single value selects nothing.
+                return AddComboBox(title, Values, defaultVal != null ? Array.IndexOf(values, Enum.ToObject(type, defaultVal)) : 0, defaultVal != null ? Array.IndexOf(values, Enum.ToObject(type, defaultVal)) : int.MaxValue);
             }
             else if (type == typeof(Bitmap)) return new Controls.ImageControl(title, defaultVal != null ? (string)defaultVal : string.Empty);
             else if (type == typeof(string)) return new Controls.StringControl(title, defaultVal != null ? (string)defaultVal : string.Empty, defaultVal != null ? (string)defaultVal : null);

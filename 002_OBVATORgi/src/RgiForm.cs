@@ -28,9 +28,10 @@ namespace OBVATO.Rgi
         public RgiForm(string title, Icon ico, bool forceGlassOff = false)
         {
             InitializeComponent();
-            // The constructor flag only prevents glass; whether it is actually turned on is
-            // decided at Load.
-            glassEnabled = !forceGlassOff;
+            // Glass counts only when not forced off and the platform offers it, so the height
+            // worked out as components are added leaves room for the caption without it; glass
+            // itself is turned on at Load.
+            glassEnabled = !forceGlassOff && QuickGlassWrapper.IsFeatureAvailable();
             this.Text = title;
             if (ico != null)
             {
@@ -54,7 +55,7 @@ namespace OBVATO.Rgi
                 // null and this line throw.
                 if ((item as IRgiComponent).UID == UID)
                 {
-                    return (item as IRgiComponent);
+                    return (item as IRgiComponent).Value;
                 }
             }
             return null;
@@ -71,8 +72,8 @@ namespace OBVATO.Rgi
         public object GetValue(string Title, out bool certain)
         {
             IRgiComponent r = null;
-            // The first match is returned and certain becomes false on any duplicate; with no
-            // match it is null and certain stays true.
+            // The first match's value is returned and certain becomes false on any duplicate;
+            // with no match it is null and certain stays true.
             certain = true;
             foreach (var item in contentPanel.Controls)
             {
@@ -85,7 +86,7 @@ namespace OBVATO.Rgi
                     else r = (item as IRgiComponent);
                 }
             }
-            return r;
+            return r != null ? r.Value : null;
         }
         /// <summary>
         /// Internal function to add an item to the form.
@@ -170,6 +171,8 @@ namespace OBVATO.Rgi
                     this.dlgBtnsPnl.Height += this.seperatorControl1.Height * 2;
                     this.dlgBtnsPnl.BackColor = SystemColors.Control;
                     this.seperatorControl1.Visible = true;
+                    glassEnabled = false;
+                    Height += SystemInformation.CaptionHeight;
                 }
             }
             else

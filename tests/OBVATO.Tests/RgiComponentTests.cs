@@ -80,7 +80,7 @@ namespace OBVATO.Tests
             Part<CheckBox>(flag).Checked = false;
             Reset(flag).PerformClick();
             Assert.Equal(true, flag.Value);
-            Assert.Equal(new object[] { true, false, true, true }, reported);
+            Assert.Equal(new object[] { true, false, true }, reported);
             Assert.Null(Reset(RgiEngine.AddBool("On", false)));
         }
 

@@ -37,11 +37,11 @@ namespace OBVATO.Tests
             {
                 Assert.Same(form, dialog);
                 Assert.True(((Control)name).Top < ((Control)count).Top && ((Control)count).Top < ((Control)other).Top && ((Control)other).Top < ((Control)line).Top);
-                Assert.Same(count, form.GetValue(count.UID));
+                Assert.Equal(5, form.GetValue(count.UID));
                 bool certain;
-                Assert.Same(count, form.GetValue("Count", out certain));
+                Assert.Equal(5, form.GetValue("Count", out certain));
                 Assert.True(certain);
-                Assert.Contains(form.GetValue("Name", out certain), new[] { name, other });
+                Assert.Contains(form.GetValue("Name", out certain), new object[] { "a", "c" });
                 Assert.False(certain);
                 Part<NumericUpDown>(count).Value = 7;
                 Part<TextBox>(other).Text = "typed";
@@ -57,7 +57,11 @@ namespace OBVATO.Tests
         [Fact]
         public void GenerateForm_CancelAndNoGlassWithoutWindowManager()
         {
-            RgiForm form = RgiEngine.GenerateForm(new List<IRgiComponent> { RgiEngine.AddBool("On", true) }, "Title");
+            IRgiComponent on = RgiEngine.AddBool("On", true);
+            RgiForm form = RgiEngine.GenerateForm(new List<IRgiComponent> { on }, "Title");
+            // Without glass the height leaves room for the caption, and margins can be turned off.
+            Assert.Equal(Ui.Field<Panel>(form, "dlgBtnsPnl").Height + 10 + SystemInformation.CaptionHeight + ((Control)on).Height, form.Height);
+            Assert.Equal(Rgi.Glass.DwmMargins.None, new Rgi.Glass.DwmMargins(-1) { IsEntireWindow = false });
             Ui.Answer(dialog =>
             {
                 // Without a desktop window manager the separator above the buttons stays.
@@ -199,14 +203,15 @@ namespace OBVATO.Tests
             public string[] Notes { get; set; }
             public Bitmap Picture { get; set; }
             public DateTime When { get; set; }
+            public string Code { get { return "order"; } }
             public int Field;
             public List<int> Numbers;
+            public const string Kind = "order";
         }
 
         static T Component<T>(Form dialog, string title) where T : Control
         {
-            bool certain;
-            return Ui.Find<T>((Control)((RgiForm)dialog).GetValue(title, out certain));
+            return Ui.Find<T>(Ui.Find<Control>(dialog, c => c is IRgiComponent && ((IRgiComponent)c).Title == title));
         }
 
         [Fact]
@@ -254,8 +259,8 @@ namespace OBVATO.Tests
             Assert.Equal(new[] { "x", "y" }, order.Notes);
             Assert.Equal(Color.Blue.ToArgb(), order.Picture.GetPixel(1, 1).ToArgb());
             Assert.Equal(4, order.Field);
-            Assert.Equal(new[] { "When" }, properties.Select(p => p.Name));
-            Assert.Equal(new[] { "Numbers" }, fields.Select(f => f.Name));
+            Assert.Equal(new[] { "When", "Code" }, properties.Select(p => p.Name));
+            Assert.Equal(new[] { "Numbers", "Kind" }, fields.Select(f => f.Name));
             order.Picture.Dispose();
             File.Delete(file);
         }

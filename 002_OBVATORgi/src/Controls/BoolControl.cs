@@ -71,8 +71,6 @@ namespace OBVATO.Rgi.Controls
         private void resetBtn_Click(object sender, EventArgs e)
         {
             this.valueBx.Checked = this.defaultVal;
-            if (r != null)
-                r(this, this.Value);
         }
         #endregion Events
 

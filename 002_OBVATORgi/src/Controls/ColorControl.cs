@@ -80,8 +80,6 @@ namespace OBVATO.Rgi.Controls
         private void resetBtn_Click(object sender, EventArgs e)
         {
             this.colorPnl.BackColor = this.defaultVal;
-            if (t != null)
-                t(this, this.Value);
         }
         #endregion Events
 

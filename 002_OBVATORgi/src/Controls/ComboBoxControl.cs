@@ -76,8 +76,6 @@ namespace OBVATO.Rgi.Controls
         private void resetBtn_Click(object sender, EventArgs e)
         {
             this.valueBx.SelectedIndex = this.defaultIndex;
-            if (s != null)
-                s(this, this.Value);
         }
         #endregion Events
 

@@ -77,8 +77,6 @@ namespace OBVATO.Rgi.Controls
         private void resetBtn_Click(object sender, EventArgs e)
         {
             this.valueBx.Value = this.defaultVal;
-            if (q != null)
-                q(this, this.Value);
         }
         #endregion Events
 

@@ -96,8 +96,6 @@ namespace OBVATO.Rgi.Controls
         private void valueBar_Scroll(object sender, EventArgs e)
         {
             this.valueBx.Value = (decimal)this.valueBar.Value;
-            if (l != null)
-                l(this, this.Value);
         }
 
         private void valueBx_ValueChanged(object sender, EventArgs e)
@@ -112,8 +110,6 @@ namespace OBVATO.Rgi.Controls
         private void resetBtn_Click(object sender, EventArgs e)
         {
             this.Value = (object)this.defaultVal;
-            if (l != null)
-                l(this, this.Value);
         }
         #endregion Events
 

@@ -80,8 +80,6 @@ namespace OBVATO.Rgi.Controls
         private void resetBtn_Click(object sender, EventArgs e)
         {
             this.valueBx.Lines = this._default;
-            if (m != null)
-                m(this, this.valueBx.Lines);
         }
         #endregion Events
 

@@ -75,8 +75,6 @@ namespace OBVATO.Rgi.Controls
         private void resetBtn_Click(object sender, EventArgs e)
         {
             this.valueBx.Text = this._default;
-            if (p != null)
-                p(this, this.valueBx.Text);
         }
         #endregion Events
 

@@ -66,13 +66,13 @@ namespace OBVATO.Rgi.Glass {
             // True only when all four sides equal -1; a struct with three sides at -1 and one at 0
             // is false.
             get { return this.Equals(EntireWindow); }
-            // The assigned value is ignored: setting false still writes -1 to every side, just as
-            // setting true does.
+            // True writes -1 to every side; false writes 0, which clears the glass.
             set {
-                LeftWidth = EntireWindow.LeftWidth;
-                TopHeight = EntireWindow.TopHeight;
-                RightWidth = EntireWindow.RightWidth;
-                BottomHeight = EntireWindow.BottomHeight;
+                DwmMargins sides = value ? EntireWindow : None;
+                LeftWidth = sides.LeftWidth;
+                TopHeight = sides.TopHeight;
+                RightWidth = sides.RightWidth;
+                BottomHeight = sides.BottomHeight;
             }
         }
 
