@@ -56,6 +56,12 @@ namespace OBVATO
             TargetSize = formTarget.Size;
         }
         public event EventHandler Done;
+        protected override void Dispose(bool disposing)
+        {
+            // The timer stops with the component, so no tick touches a form that is gone.
+            if (disposing) timer.Dispose();
+            base.Dispose(disposing);
+        }
         /// <summary>
         /// Each tick moves each axis by its current speed. With smoothing on, the speed grows until
         /// the axis passes the halfway point and then shrinks, but never drops below 1.
