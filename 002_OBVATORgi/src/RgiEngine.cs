@@ -463,7 +463,8 @@ namespace OBVATO.Rgi
                 }
                 // The default is looked up among the values, so it selects its own entry whatever
                 // the enum's numbers; one that is no single value selects nothing.
-                return AddComboBox(title, Values, defaultVal != null ? Array.IndexOf(values, Enum.ToObject(type, defaultVal)) : 0, defaultVal != null ? Array.IndexOf(values, Enum.ToObject(type, defaultVal)) : int.MaxValue);
+                int defaultIndex = defaultVal != null ? Array.IndexOf(values, Enum.ToObject(type, defaultVal)) : int.MaxValue;
+                return AddComboBox(title, Values, defaultVal != null ? defaultIndex : 0, defaultIndex);
             }
             else if (type == typeof(Bitmap)) return new Controls.ImageControl(title, defaultVal != null ? (string)defaultVal : string.Empty);
             else if (type == typeof(string)) return new Controls.StringControl(title, defaultVal != null ? (string)defaultVal : string.Empty, defaultVal != null ? (string)defaultVal : null);
