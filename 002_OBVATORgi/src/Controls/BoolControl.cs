@@ -7,7 +7,7 @@ namespace OBVATO.Rgi.Controls
     {
         #region Private Vars
         private bool defaultVal;
-        private RgiValueUpdated r;
+        private RgiValueUpdated valueChanged;
         private Guid _uid;
         #endregion Private Vars
 
@@ -36,24 +36,24 @@ namespace OBVATO.Rgi.Controls
             add
             {
                 RgiValueUpdated oldHandler;
-                RgiValueUpdated currentHandler = this.r;
+                RgiValueUpdated currentHandler = this.valueChanged;
                 do
                 {
                     oldHandler = currentHandler;
                     RgiValueUpdated newHandler = (RgiValueUpdated)Delegate.Combine(oldHandler, value);
-                    currentHandler = System.Threading.Interlocked.CompareExchange(ref this.r, newHandler, oldHandler);
+                    currentHandler = System.Threading.Interlocked.CompareExchange(ref this.valueChanged, newHandler, oldHandler);
                 }
                 while (currentHandler != oldHandler);
             }
             remove
             {
                 RgiValueUpdated oldHandler;
-                RgiValueUpdated currentHandler = this.r;
+                RgiValueUpdated currentHandler = this.valueChanged;
                 do
                 {
                     oldHandler = currentHandler;
                     RgiValueUpdated newHandler = (RgiValueUpdated)Delegate.Remove(oldHandler, value);
-                    currentHandler = System.Threading.Interlocked.CompareExchange(ref this.r, newHandler, oldHandler);
+                    currentHandler = System.Threading.Interlocked.CompareExchange(ref this.valueChanged, newHandler, oldHandler);
                 }
                 while (currentHandler != oldHandler);
             }
@@ -64,8 +64,8 @@ namespace OBVATO.Rgi.Controls
         /// </summary>
         private void valueBx_CheckedChanged(object sender, EventArgs e)
         {
-            if (r != null)
-                r(this, this.Value);
+            if (valueChanged != null)
+                valueChanged(this, this.Value);
         }
 
         private void resetBtn_Click(object sender, EventArgs e)

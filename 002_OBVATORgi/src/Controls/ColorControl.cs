@@ -8,7 +8,7 @@ namespace OBVATO.Rgi.Controls
     {
         #region Private Vars
         private Color defaultVal;
-        private RgiValueUpdated t;
+        private RgiValueUpdated valueChanged;
         private Guid _uid;
         #endregion Private Vars
 
@@ -37,24 +37,24 @@ namespace OBVATO.Rgi.Controls
             add
             {
                 RgiValueUpdated oldHandler;
-                RgiValueUpdated currentHandler = this.t;
+                RgiValueUpdated currentHandler = this.valueChanged;
                 do
                 {
                     oldHandler = currentHandler;
                     RgiValueUpdated newHandler = (RgiValueUpdated)Delegate.Combine(oldHandler, value);
-                    currentHandler = System.Threading.Interlocked.CompareExchange(ref this.t, newHandler, oldHandler);
+                    currentHandler = System.Threading.Interlocked.CompareExchange(ref this.valueChanged, newHandler, oldHandler);
                 }
                 while (currentHandler != oldHandler);
             }
             remove
             {
                 RgiValueUpdated oldHandler;
-                RgiValueUpdated currentHandler = this.t;
+                RgiValueUpdated currentHandler = this.valueChanged;
                 do
                 {
                     oldHandler = currentHandler;
                     RgiValueUpdated newHandler = (RgiValueUpdated)Delegate.Remove(oldHandler, value);
-                    currentHandler = System.Threading.Interlocked.CompareExchange(ref this.t, newHandler, oldHandler);
+                    currentHandler = System.Threading.Interlocked.CompareExchange(ref this.valueChanged, newHandler, oldHandler);
                 }
                 while (currentHandler != oldHandler);
             }
@@ -73,8 +73,8 @@ namespace OBVATO.Rgi.Controls
 
         private void colorPnl_BackColorChanged(object sender, EventArgs e)
         {
-            if (t != null)
-                t(this, this.Value);
+            if (valueChanged != null)
+                valueChanged(this, this.Value);
         }
 
         private void resetBtn_Click(object sender, EventArgs e)

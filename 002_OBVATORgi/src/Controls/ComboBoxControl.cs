@@ -7,7 +7,7 @@ namespace OBVATO.Rgi.Controls
     {
         #region Private Vars
         private int defaultIndex;
-        private RgiValueUpdated s;
+        private RgiValueUpdated valueChanged;
         private Guid _uid;
         #endregion Private Vars
 
@@ -41,24 +41,24 @@ namespace OBVATO.Rgi.Controls
             add
             {
                 RgiValueUpdated oldHandler;
-                RgiValueUpdated currentHandler = this.s;
+                RgiValueUpdated currentHandler = this.valueChanged;
                 do
                 {
                     oldHandler = currentHandler;
                     RgiValueUpdated newHandler = (RgiValueUpdated)Delegate.Combine(oldHandler, value);
-                    currentHandler = System.Threading.Interlocked.CompareExchange(ref this.s, newHandler, oldHandler);
+                    currentHandler = System.Threading.Interlocked.CompareExchange(ref this.valueChanged, newHandler, oldHandler);
                 }
                 while (currentHandler != oldHandler);
             }
             remove
             {
                 RgiValueUpdated oldHandler;
-                RgiValueUpdated currentHandler = this.s;
+                RgiValueUpdated currentHandler = this.valueChanged;
                 do
                 {
                     oldHandler = currentHandler;
                     RgiValueUpdated newHandler = (RgiValueUpdated)Delegate.Remove(oldHandler, value);
-                    currentHandler = System.Threading.Interlocked.CompareExchange(ref this.s, newHandler, oldHandler);
+                    currentHandler = System.Threading.Interlocked.CompareExchange(ref this.valueChanged, newHandler, oldHandler);
                 }
                 while (currentHandler != oldHandler);
             }
@@ -69,8 +69,8 @@ namespace OBVATO.Rgi.Controls
         /// </summary>
         private void valueBx_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (s != null)
-                s(this, this.Value);
+            if (valueChanged != null)
+                valueChanged(this, this.Value);
         }
 
         private void resetBtn_Click(object sender, EventArgs e)

@@ -7,7 +7,7 @@ namespace OBVATO.Rgi.Controls
     {
         #region Private Vars
         private decimal defaultVal;
-        private RgiValueUpdated q;
+        private RgiValueUpdated valueChanged;
         private Guid _uid;
         #endregion Private Vars
 
@@ -42,24 +42,24 @@ namespace OBVATO.Rgi.Controls
             add
             {
                 RgiValueUpdated oldHandler;
-                RgiValueUpdated currentHandler = this.q;
+                RgiValueUpdated currentHandler = this.valueChanged;
                 do
                 {
                     oldHandler = currentHandler;
                     RgiValueUpdated newHandler = (RgiValueUpdated)Delegate.Combine(oldHandler, value);
-                    currentHandler = System.Threading.Interlocked.CompareExchange(ref this.q, newHandler, oldHandler);
+                    currentHandler = System.Threading.Interlocked.CompareExchange(ref this.valueChanged, newHandler, oldHandler);
                 }
                 while (currentHandler != oldHandler);
             }
             remove
             {
                 RgiValueUpdated oldHandler;
-                RgiValueUpdated currentHandler = this.q;
+                RgiValueUpdated currentHandler = this.valueChanged;
                 do
                 {
                     oldHandler = currentHandler;
                     RgiValueUpdated newHandler = (RgiValueUpdated)Delegate.Remove(oldHandler, value);
-                    currentHandler = System.Threading.Interlocked.CompareExchange(ref this.q, newHandler, oldHandler);
+                    currentHandler = System.Threading.Interlocked.CompareExchange(ref this.valueChanged, newHandler, oldHandler);
                 }
                 while (currentHandler != oldHandler);
             }
@@ -70,8 +70,8 @@ namespace OBVATO.Rgi.Controls
         /// </summary>
         private void valueBx_ValueChanged(object sender, EventArgs e)
         {
-            if (q != null)
-                q(this, this.Value);
+            if (valueChanged != null)
+                valueChanged(this, this.Value);
         }
 
         private void resetBtn_Click(object sender, EventArgs e)

@@ -6,7 +6,7 @@ namespace OBVATO.Rgi.Controls
     public partial class GroupControl : UserControl, IRgiComponent
     {
         #region Private Vars
-        private RgiValueUpdated w;
+        private RgiValueUpdated valueChanged;
         private Guid _uid;
         #endregion Private Vars
 
@@ -37,24 +37,24 @@ namespace OBVATO.Rgi.Controls
             add
             {
                 RgiValueUpdated oldHandler;
-                RgiValueUpdated currentHandler = this.w;
+                RgiValueUpdated currentHandler = this.valueChanged;
                 do
                 {
                     oldHandler = currentHandler;
                     RgiValueUpdated newHandler = (RgiValueUpdated)Delegate.Combine(oldHandler, value);
-                    currentHandler = System.Threading.Interlocked.CompareExchange(ref this.w, newHandler, oldHandler);
+                    currentHandler = System.Threading.Interlocked.CompareExchange(ref this.valueChanged, newHandler, oldHandler);
                 }
                 while (currentHandler != oldHandler);
             }
             remove
             {
                 RgiValueUpdated oldHandler;
-                RgiValueUpdated currentHandler = this.w;
+                RgiValueUpdated currentHandler = this.valueChanged;
                 do
                 {
                     oldHandler = currentHandler;
                     RgiValueUpdated newHandler = (RgiValueUpdated)Delegate.Remove(oldHandler, value);
-                    currentHandler = System.Threading.Interlocked.CompareExchange(ref this.w, newHandler, oldHandler);
+                    currentHandler = System.Threading.Interlocked.CompareExchange(ref this.valueChanged, newHandler, oldHandler);
                 }
                 while (currentHandler != oldHandler);
             }
@@ -62,8 +62,8 @@ namespace OBVATO.Rgi.Controls
 
         private void component_ValueChanged(IRgiComponent sender, object value)
         {
-            if (w != null)
-                w(sender, value);
+            if (valueChanged != null)
+                valueChanged(sender, value);
         }
         #endregion Events
 

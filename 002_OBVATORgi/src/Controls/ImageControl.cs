@@ -8,7 +8,7 @@ namespace OBVATO.Rgi.Controls
     public partial class ImageControl : UserControl, IRgiComponent
     {
         #region Private Vars
-        private RgiValueUpdated v;
+        private RgiValueUpdated valueChanged;
         private Guid _uid;
         #endregion Private Vars
 
@@ -37,24 +37,24 @@ namespace OBVATO.Rgi.Controls
             add
             {
                 RgiValueUpdated oldHandler;
-                RgiValueUpdated currentHandler = this.v;
+                RgiValueUpdated currentHandler = this.valueChanged;
                 do
                 {
                     oldHandler = currentHandler;
                     RgiValueUpdated newHandler = (RgiValueUpdated)Delegate.Combine(oldHandler, value);
-                    currentHandler = System.Threading.Interlocked.CompareExchange(ref this.v, newHandler, oldHandler);
+                    currentHandler = System.Threading.Interlocked.CompareExchange(ref this.valueChanged, newHandler, oldHandler);
                 }
                 while (currentHandler != oldHandler);
             }
             remove
             {
                 RgiValueUpdated oldHandler;
-                RgiValueUpdated currentHandler = this.v;
+                RgiValueUpdated currentHandler = this.valueChanged;
                 do
                 {
                     oldHandler = currentHandler;
                     RgiValueUpdated newHandler = (RgiValueUpdated)Delegate.Remove(oldHandler, value);
-                    currentHandler = System.Threading.Interlocked.CompareExchange(ref this.v, newHandler, oldHandler);
+                    currentHandler = System.Threading.Interlocked.CompareExchange(ref this.valueChanged, newHandler, oldHandler);
                 }
                 while (currentHandler != oldHandler);
             }
@@ -74,8 +74,8 @@ namespace OBVATO.Rgi.Controls
                 // A file that is not a readable image shows the placeholder, as a missing one does.
                 this.thumbnail.Image = null;
             }
-            if (v != null)
-                v(this, this.valueBx.Text);
+            if (valueChanged != null)
+                valueChanged(this, this.valueBx.Text);
         }
 
         private void browseBtn_Click(object sender, EventArgs e)

@@ -9,7 +9,7 @@ namespace OBVATO.Rgi.Controls
     {
         #region Private Vars
         private int defaultVal;
-        private RgiValueUpdated l;
+        private RgiValueUpdated valueChanged;
         private Guid _uid;
         #endregion Private Vars
 
@@ -70,24 +70,24 @@ namespace OBVATO.Rgi.Controls
             add
             {
                 RgiValueUpdated oldHandler;
-                RgiValueUpdated currentHandler = this.l;
+                RgiValueUpdated currentHandler = this.valueChanged;
                 do
                 {
                     oldHandler = currentHandler;
                     RgiValueUpdated newHandler = (RgiValueUpdated)Delegate.Combine(oldHandler, value);
-                    currentHandler = System.Threading.Interlocked.CompareExchange(ref this.l, newHandler, oldHandler);
+                    currentHandler = System.Threading.Interlocked.CompareExchange(ref this.valueChanged, newHandler, oldHandler);
                 }
                 while (currentHandler != oldHandler);
             }
             remove
             {
                 RgiValueUpdated oldHandler;
-                RgiValueUpdated currentHandler = this.l;
+                RgiValueUpdated currentHandler = this.valueChanged;
                 do
                 {
                     oldHandler = currentHandler;
                     RgiValueUpdated newHandler = (RgiValueUpdated)Delegate.Remove(oldHandler, value);
-                    currentHandler = System.Threading.Interlocked.CompareExchange(ref this.l, newHandler, oldHandler);
+                    currentHandler = System.Threading.Interlocked.CompareExchange(ref this.valueChanged, newHandler, oldHandler);
                 }
                 while (currentHandler != oldHandler);
             }
@@ -103,8 +103,8 @@ namespace OBVATO.Rgi.Controls
             // Scroll is raised only when the user moves the bar, so this assignment does not
             // re-enter valueBar_Scroll.
             this.valueBar.Value = (int)this.valueBx.Value;
-            if (l != null)
-                l(this, this.Value);
+            if (valueChanged != null)
+                valueChanged(this, this.Value);
         }
 
         private void resetBtn_Click(object sender, EventArgs e)
