@@ -31,7 +31,7 @@ namespace OBVATO.Rgi
         {
             // int.MinValue is the "no default given" marker, so a real default of int.MinValue
             // cannot be expressed.
-            bool HasRanaval = Default != int.MinValue;
+            bool HasDefault = Default != int.MinValue;
             // Without an explicit bound the range is centred on Value; for example Value 50 gives
             // Min -50 and Max 150.
             if (Min == int.MinValue)
@@ -40,7 +40,7 @@ namespace OBVATO.Rgi
                 Max = Value + 100;
             // Value - 100 and Value + 100 are unchecked and wrap around when Value lies within 100
             // of int.MinValue or int.MaxValue.
-            return new Controls.IntegerControl(Title, Value, HasRanaval, Default, Min, Max, hideBar);
+            return new Controls.IntegerControl(Title, Value, HasDefault, Default, Min, Max, hideBar);
         }
         /// <summary>
         /// Generates an <see cref="IRgiComponent"/> that accepts decimal input.
@@ -442,9 +442,9 @@ namespace OBVATO.Rgi
         public static object CreateObjectViaRGI(Type type, bool useDefaultIcon = true, Icon Icon = null, Form parentForm = null, bool AlwaysOnTop = false)
         {
             // The unsupported-member lists are collected but dropped by this overload.
-            List<FieldInfo> a;
-            List<PropertyInfo> b;
-            return CreateObjectViaRGI(type, out a, out b, useDefaultIcon,Icon,parentForm, AlwaysOnTop);
+            List<FieldInfo> unassignedFields;
+            List<PropertyInfo> unassignedProperties;
+            return CreateObjectViaRGI(type, out unassignedFields, out unassignedProperties, useDefaultIcon,Icon,parentForm, AlwaysOnTop);
         }
 
         /// <summary>
