@@ -51,7 +51,7 @@ namespace OBVATO.Rgi {
             this.dlgBtnsPnl.Name = "dlgBtnsPnl";
             this.dlgBtnsPnl.Size = new System.Drawing.Size(344, 52);
             this.dlgBtnsPnl.TabIndex = 0;
-            this.dlgBtnsPnl.MouseDown += new System.Windows.Forms.MouseEventHandler(this.panel1_MouseDown);
+            this.dlgBtnsPnl.MouseDown += new System.Windows.Forms.MouseEventHandler(this.dlgBtnsPnl_MouseDown);
             // 
             // cancelBtn
             // 

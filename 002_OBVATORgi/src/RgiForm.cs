@@ -181,7 +181,7 @@ namespace OBVATO.Rgi
                 {
                     var f = new GlassAttributes(this);
                     // Margins of 0 remove the extended frame before the layout is restored.
-                    f.Margins = new DwmMargins(0);
+                    f.Margins = DwmMargins.None;
                     this.acceptBtn.Location = new Point(this.acceptBtn.Location.X, this.acceptBtn.Location.Y + this.seperatorControl1.Height);
                     this.cancelBtn.Location = new Point(this.cancelBtn.Location.X, this.cancelBtn.Location.Y + this.seperatorControl1.Height);
                     this.dlgBtnsPnl.Height += this.seperatorControl1.Height * 2;
@@ -206,7 +206,7 @@ namespace OBVATO.Rgi
             SendMessage(Handle, WM_NCLBUTTONDOWN, HTCAPTION, 0);
         }
 
-        private void panel1_MouseDown(object sender, MouseEventArgs e)
+        private void dlgBtnsPnl_MouseDown(object sender, MouseEventArgs e)
         {
             try
             {
