@@ -29,9 +29,9 @@ namespace OBVATO.Rgi.Controls
 
             // Each assignment expression yields the int just stored in the bar, so both controls
             // always share one range and value.
-            this.valueBx.Maximum = (decimal)(this.valueBar.Maximum = Max);
-            this.valueBx.Minimum = (decimal)(this.valueBar.Minimum = Min);
-            this.valueBx.Value = (decimal)(this.valueBar.Value = Value);
+            this.valueBx.Maximum = this.valueBar.Maximum = Max;
+            this.valueBx.Minimum = this.valueBar.Minimum = Min;
+            this.valueBx.Value = this.valueBar.Value = Value;
             this.titleLbl.Text = Title;
             this._uid = Guid.NewGuid();
             // The range width picks the tick spacing: 0..9 gives 1, 0..600 gives 100 and 0..6000
@@ -95,7 +95,7 @@ namespace OBVATO.Rgi.Controls
 
         private void valueBar_Scroll(object sender, EventArgs e)
         {
-            this.valueBx.Value = (decimal)this.valueBar.Value;
+            this.valueBx.Value = this.valueBar.Value;
         }
 
         private void valueBx_ValueChanged(object sender, EventArgs e)
@@ -109,7 +109,7 @@ namespace OBVATO.Rgi.Controls
 
         private void resetBtn_Click(object sender, EventArgs e)
         {
-            this.Value = (object)this.defaultVal;
+            this.Value = this.defaultVal;
         }
         #endregion Events
 
@@ -134,7 +134,7 @@ namespace OBVATO.Rgi.Controls
             }
             set
             {
-                this.valueBx.Value = (decimal)(this.valueBar.Value = (int)value);
+                this.valueBx.Value = this.valueBar.Value = (int)value;
             }
         }
 
