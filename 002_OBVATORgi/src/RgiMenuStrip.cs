@@ -28,8 +28,7 @@ namespace OBVATO.Rgi
                     // item.
                     if (TopItem[i] == "|")
                     {
-                        ToolStripSeparator tmpSeperator = new ToolStripSeparator();
-                        mainItem.DropDownItems.Add(tmpSeperator);
+                        mainItem.DropDownItems.Add(new ToolStripSeparator());
                     }
                     else
                     {

@@ -28,13 +28,12 @@ namespace OBVATO.Classes
             {
                 Graphics g = e.Graphics;
                 GraphicsPath gp = new GraphicsPath();
-                Brush lSolidBrush = Brushes.Black;
                 // The em size is Size + 3 in drawing units, so a 9-unit font yields a 12-unit
                 // path. The text is filled solid black, not drawn with the item's text colour.
                 gp.AddString(e.Text, e.TextFont.FontFamily, (int)e.TextFont.Style,
                     e.TextFont.Size + 3, e.TextRectangle, StringFormat.GenericDefault);
                 g.SmoothingMode = SmoothingMode.HighQuality;
-                g.FillPath(lSolidBrush, gp);
+                g.FillPath(Brushes.Black, gp);
                 gp.Dispose();
             }
             else
