@@ -159,7 +159,7 @@ namespace OBVATO
 				int zeroAdjVal = (Value + zeroAdjMin);
 				int zeroAdjMax = (Max + zeroAdjMin);
 				// An empty range, Min equal to Max, holds the value at its maximum: 100%.
-				double NewFormat = zeroAdjMax == 0 ? 100d : ((double)zeroAdjVal / (double)zeroAdjMax * 100d);
+				double percentage = zeroAdjMax == 0 ? 100d : ((double)zeroAdjVal / (double)zeroAdjMax * 100d);
 				// Produces a pattern like "0.#" with one '#' per decimal place, so trailing zeros
 				// are dropped.
 				string formatText = "0.";
@@ -167,7 +167,7 @@ namespace OBVATO
 				{
 					formatText += "#";
 				}
-				nw = nw.Replace("^P", NewFormat.ToString(formatText));
+				nw = nw.Replace("^P", percentage.ToString(formatText));
 			}
 			if (Format.Contains("^V"))
 			{
